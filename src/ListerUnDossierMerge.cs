@@ -13,6 +13,20 @@ namespace ListerUnDossier
 	using Microsoft.Win32;
 	using ListerUnDossier.Properties;
 	
+	/// <summary>
+	/// File information that the shell's SHGetFileInfo fills.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+	struct SHFILEINFO {
+		public IntPtr hIcon;
+		public int iIcon;
+		public uint dwAttributes;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+		public string szDisplayName;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+		public string szTypeName;
+	}
+
 	class Win32 {
 		public const uint SHGFI_ICON = 0x100;
 		public const uint SHGFI_LARGEICON = 0x000000000;
@@ -49,7 +63,7 @@ namespace ListerUnDossier
 		/// Local mode uses a relative folder name, so the page keeps working when it is moved
 		/// together with its "_files" folder. For "C:\out\list.html" this gives "list_files".
 		/// </summary>
-		static string webSource = MainForm.set.sourceOnline ? webSourceOnLine : hiddenPath.Substring(hiddenPath.LastIndexOf("\\") + 1);
+		static string webSource = MainForm.set.sourceOnline ? webSourceOnLine : hiddenPath.Substring(hiddenPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		
 		/// <summary>
 		/// More than one chosen folder switches to the multi-root layout, where each root gets its
@@ -177,19 +191,19 @@ namespace ListerUnDossier
 					foreach ( string dirCOrder in methods.orderBy(dirC, true) ) {
 
 						nbDir += 1;
-						string dirCName = dirCOrder.Substring(dirCOrder.LastIndexOf("\\") + 1);
+						string dirCName = dirCOrder.Substring(dirCOrder.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 						if ( deployment )
 							buildHTML.Append("<li id=\"line" + nbDir + "\" class=\"dir\"><i></i><div onclick=\"display.that(" + nbDir + ")\">" + WebUtility.HtmlEncode(dirCName) + "</div>");
 						else
 							buildHTML.Append("<li class=\"dir\"><i></i>" + WebUtility.HtmlEncode(dirCName) + "");
 						
 						if (( MainForm.set.dirDate )  && !MainForm.set.subDir) {
-							DirectoryInfo dirInfo = new DirectoryInfo(path + "\\" + dirCName);
+							DirectoryInfo dirInfo = new DirectoryInfo(Path.Combine(path, dirCName));
 							DateTime dirDate = dirInfo.CreationTime;
 							buildHTML.Append(" - <em><em>" + String.Format("{0:" + MainForm.set.formatDate + "}", dirDate) + "</em></em>");
 						}
 						if ( MainForm.set.subDir ) {
-							htmlListing(path + "\\" + dirCName, false);
+							htmlListing(Path.Combine(path, dirCName), false);
 						}
 						buildHTML.Append("</li>");
 					}
@@ -197,7 +211,7 @@ namespace ListerUnDossier
 				if ( !MainForm.set.dir ) {
 					foreach ( string fileCOrder in methods.orderBy(fileC2, false) ) {
 
-						string fileCName = fileCOrder.Substring(fileCOrder.LastIndexOf("\\") + 1);
+						string fileCName = fileCOrder.Substring(fileCOrder.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 						// The program's own executable is skipped and is not counted.
 						if ( fileCName == MainForm.exeName )
 							continue;
@@ -207,7 +221,7 @@ namespace ListerUnDossier
 							try {
 								// In flattened mode the entries are full paths from deeper
 								// folders, so path + name would point to the wrong place.
-								FileInfo fileInfo = MainForm.set.files && MainForm.set.subDir ? new FileInfo(fileCOrder) : new FileInfo(path + "\\" + fileCName);
+								FileInfo fileInfo = MainForm.set.files && MainForm.set.subDir ? new FileInfo(fileCOrder) : new FileInfo(Path.Combine(path, fileCName));
 								// The total grows only when sizes or dates are shown, and only for
 								// readable files; the header prints it only when sizes are on and
 								// folders are not listed.
@@ -318,7 +332,7 @@ namespace ListerUnDossier
 			// Local style files are copied next to the page only when it is saved directly;
 			// archive mode passes the page to createZip instead.
 			if ( !MainForm.set.sourceOnline && !MainForm.set.zipList ) {
-				Directory.CreateDirectory(hiddenPath + "\\img");
+				Directory.CreateDirectory(Path.Combine(hiddenPath, "img"));
 				// SetAttributes replaces all attributes, so the folder is either Hidden or Normal.
 				File.SetAttributes(hiddenPath, MainForm.set.sourceHiddenFolder ? FileAttributes.Hidden : FileAttributes.Normal);
 				methods.copieDosHtml(hiddenPath);
@@ -326,8 +340,8 @@ namespace ListerUnDossier
 
 			if ( MainForm.set.zipList ) {
 				
-				string listFileName = listPathName.Substring(listPathName.LastIndexOf("\\") + 1);
-				string htmlOutFileName = MainForm.pathFileOut.Substring(MainForm.pathFileOut.LastIndexOf("\\") + 1);
+				string listFileName = listPathName.Substring(listPathName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+				string htmlOutFileName = MainForm.pathFileOut.Substring(MainForm.pathFileOut.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 				string regexReplace = Regex.Replace(MainForm.pathFileOut, Regex.Escape(htmlOutFileName), "");
 				
 				methods.createZip(listFileName, htmlOutFileName, regexReplace, buildHTML.ToString());

@@ -134,8 +134,8 @@ namespace ListerUnDossier
                     {
                         nbDir++;
                         buildTXT.Append("\r\n");
-                        string dirName = d.Substring(d.LastIndexOf("\\") + 1);
-                        string dirPath2 = path + "\\" + dirName;
+                        string dirName = d.Substring(d.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                        string dirPath2 = Path.Combine(path, dirName);
 
                         if (indent == 1)
                             buildTXT.Append("|----[" + dirName + "]"); // dossier racine
@@ -167,7 +167,7 @@ namespace ListerUnDossier
                 {
                     foreach (string l in methods.orderBy(list, false))
                     {
-                        string fileName = l.Substring(l.LastIndexOf("\\") + 1);
+                        string fileName = l.Substring(l.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
                         // The program's own executable is skipped and not counted.
                         if (fileName != MainForm.exeName)
@@ -183,7 +183,7 @@ namespace ListerUnDossier
                                     // Recursive file entries hold full paths, while flat entries
                                     // are rebuilt from the folder and the file name.
                                     if (MainForm.set.files && MainForm.set.subDir) f = new FileInfo(l);
-                                    else f = new FileInfo(path + "\\" + fileName);
+                                    else f = new FileInfo(Path.Combine(path, fileName));
 
                                     // The size is added before anything is written, so it is
                                     // counted even if a later step throws.
@@ -312,8 +312,8 @@ namespace ListerUnDossier
                 // "C:\\out\\List.txt" gives "C:\\out\\List" and then "List".
                 string localFile = Regex.Replace(MainForm.pathFileOut, @"\.(?:txt)$", "");
 
-                string fileOut = localFile.Substring(localFile.LastIndexOf("\\") + 1);
-                string txtName = MainForm.pathFileOut.Substring(MainForm.pathFileOut.LastIndexOf("\\") + 1);
+                string fileOut = localFile.Substring(localFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                string txtName = MainForm.pathFileOut.Substring(MainForm.pathFileOut.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 // Removes the file name from the full path to leave its folder, e.g. "C:\\out\\".
                 // This replaces every occurrence of the name, not only the last one.
                 string pathName = Regex.Replace(MainForm.pathFileOut, Regex.Escape(txtName), "");

@@ -65,12 +65,12 @@ namespace ListerUnDossier
          */
         public static string dirName(string path)
         {
-            // For a root such as "c:\" the part after the last backslash is empty, so the trailing
-            // backslash is stripped instead, giving "c:".
-            string dirNames = path.Substring(path.LastIndexOf(@"\") + 1);
+            // For a root such as "c:\" the part after the last separator is empty, so the trailing
+            // separator is stripped instead, giving "c:".
+            string dirNames = path.Substring(path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             if (dirNames == "")
             {
-                return Regex.Replace(path, @"\\$", "");
+                return Regex.Replace(path, Regex.Escape(Path.DirectorySeparatorChar.ToString()) + "$", "");
             }
             else
             {
@@ -95,9 +95,9 @@ namespace ListerUnDossier
          */
         public static string fileSize(long size)
         {
-            // Units step by 1024: 1536 bytes gives "1,5 Ko", 1048576 gives "1 Mo"; values of 0 or
-            // 1 both give "1 octet".
-            return (size >= (1024)) ? (size >= (1024 * 1024)) ? (size >= (1024 * 1024 * 1024)) ? (size >= 1099511627776) ? (size >= (long) 1125899906842624) ? convert(size, (long) 1125899906842624, "Po") : convert(size, 1099511627776, "To") : convert(size, 1024 * 1024 * 1024, "Go") : convert(size, (1024 * 1024), "Mo") : convert(size, (1024), "Ko") : (size > 1) ? size + " octets" : "1 octet";
+            // Units step by 1024: 1536 bytes gives "1,5 Ko", 1048576 gives "1 Mo"; 0 gives "0 octet"
+            // and 1 gives "1 octet".
+            return (size >= (1024)) ? (size >= (1024 * 1024)) ? (size >= (1024 * 1024 * 1024)) ? (size >= 1099511627776) ? (size >= (long) 1125899906842624) ? convert(size, (long) 1125899906842624, "Po") : convert(size, 1099511627776, "To") : convert(size, 1024 * 1024 * 1024, "Go") : convert(size, (1024 * 1024), "Mo") : convert(size, (1024), "Ko") : (size > 1) ? size + " octets" : size + " octet";
         }
         
         /**
@@ -122,17 +122,17 @@ namespace ListerUnDossier
         public static void copieDosHtml(string path)
         {
             // The img subfolder must already exist under path, or Save throws.
-            Resources.currentDir.Save(path + "\\img\\currentDir.gif");
-            Resources.depOn.Save(path + "\\img\\depOn.gif");
-            Resources.depOff.Save(path + "\\img\\depOff.gif");
-            Resources.dir.Save(path + "\\img\\dir.gif");
-            Resources.dirOpen.Save(path + "\\img\\dirOpen.gif");
-            Resources.file.Save(path + "\\img\\file.gif");
-            Resources.top.Save(path + "\\img\\top.gif");
+            Resources.currentDir.Save(Path.Combine(path, "img", "currentDir.gif"));
+            Resources.depOn.Save(Path.Combine(path, "img", "depOn.gif"));
+            Resources.depOff.Save(Path.Combine(path, "img", "depOff.gif"));
+            Resources.dir.Save(Path.Combine(path, "img", "dir.gif"));
+            Resources.dirOpen.Save(Path.Combine(path, "img", "dirOpen.gif"));
+            Resources.file.Save(Path.Combine(path, "img", "file.gif"));
+            Resources.top.Save(Path.Combine(path, "img", "top.gif"));
             
-            File.WriteAllText(path + "\\style.css", Resources.style);
-            File.WriteAllText(path + "\\print.css", Resources.print);
-            File.WriteAllText(path + "\\javascript.js", Resources.javascript);
+            File.WriteAllText(Path.Combine(path, "style.css"), Resources.style);
+            File.WriteAllText(Path.Combine(path, "print.css"), Resources.print);
+            File.WriteAllText(Path.Combine(path, "javascript.js"), Resources.javascript);
         }
         
         /**
@@ -349,8 +349,8 @@ namespace ListerUnDossier
             foreach (string folder in list)
             {
                 // Rebuilds the child path from the parent path and the folder's last segment.
-                string folderName = folder.Substring(folder.LastIndexOf(@"\") + 1);
-                string newPath = path + "\\" + folderName;
+                string folderName = folder.Substring(folder.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                string newPath = Path.Combine(path, folderName);
                 try
                 {
                     filesOnlyAll(newPath);
