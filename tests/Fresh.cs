@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -9,17 +10,19 @@ namespace ListerUnDossier.Tests
     /// <summary>
     /// html and TextListWriter take MainForm's state once per process, as the program writes one
     /// list and ends: each run here gets an AppDomain of its own, as a new start of the program
-    /// would. The job reads its arguments back with Fresh.Args.
+    /// would. The job reads its arguments with Fresh.Args and hands back what it sets in
+    /// Fresh.Result.
     /// </summary>
     static class Fresh
     {
-        public static void Run(CrossAppDomainDelegate job, params string[] args)
+        public static string Run(CrossAppDomainDelegate job, params string[] args)
         {
             AppDomain domain = AppDomain.CreateDomain("run", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
                 domain.SetData("args", args);
                 domain.DoCallBack(job);
+                return (string) domain.GetData("result");
             }
             finally
             {
@@ -27,9 +30,48 @@ namespace ListerUnDossier.Tests
             }
         }
 
+        private static readonly string settingsHome = Path.Combine(Path.GetTempPath(), "ListerUnDossier.Tests");
+
+        static Fresh()
+        {
+            // Mono keeps the saved settings below this folder.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", settingsHome);
+        }
+
+        /// <summary>
+        /// Forgets what earlier runs saved, as on a first start.
+        /// </summary>
+        public static void ForgetSettings()
+        {
+            if (Directory.Exists(settingsHome))
+                Directory.Delete(settingsHome, true);
+        }
+
         public static string[] Args
         {
             get { return (string[]) AppDomain.CurrentDomain.GetData("args"); }
+        }
+
+        public static string Result
+        {
+            set { AppDomain.CurrentDomain.SetData("result", value); }
+        }
+
+        public static T Find<T>(Form form, string name) where T : class
+        {
+            return (T) (object) form.Controls.Find(name, true)[0];
+        }
+
+        public static void Click(Form form, string menuItem)
+        {
+            foreach (ToolStripMenuItem menu in form.MainMenuStrip.Items)
+            {
+                foreach (ToolStripItem item in menu.DropDownItems)
+                {
+                    if (item.Name == menuItem)
+                        item.PerformClick();
+                }
+            }
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ namespace ListerUnDossier.Tests
 
         public ListingTests()
         {
+            Fresh.ForgetSettings();
             root = Fresh.Tree(dir);
         }
 

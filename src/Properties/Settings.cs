@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Configuration;
 
 namespace ListerUnDossier.Properties
@@ -13,6 +14,22 @@ namespace ListerUnDossier.Properties
         public static Settings Default
         {
             get { return defaultInstance; }
+        }
+
+        /// <summary>
+        /// Mono writes a user setting that was only read, never set, as an empty value: each is set
+        /// again before saving, so that its value is written.
+        /// </summary>
+        protected override void OnSettingsSaving(object sender, CancelEventArgs e)
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                if (property.Attributes[typeof(UserScopedSettingAttribute)] != null)
+                {
+                    this[property.Name] = this[property.Name];
+                }
+            }
+            base.OnSettingsSaving(sender, e);
         }
 
         /// <summary>
