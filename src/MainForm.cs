@@ -320,7 +320,6 @@ namespace ListerUnDossier
             checkedFolders(treeViewDir.Nodes);
             pathFileOut = textBoxOutput.Text;
             zipPass = textBoxPass.Text;
-            exeName = Path.GetFileName(Assembly.GetExecutingAssembly().Location);
 
             bool writable;
             try
