@@ -72,7 +72,7 @@ namespace ListerUnDossier
                 lang.Add("labelPassArchive", "Password archive");
 
                 // field
-                lang.Add("fieldFormatDate", "The MM/dd/yyyy at HH\\hmm");
+                lang.Add("fieldFormatDate", "'The' MM/dd/yyyy 'at' HH\\hmm");
                 lang.Add("fieldFilterAll", "ALL");
                 lang.Add("fieldSelectName", "Name");
                 lang.Add("fieldSelectType", "Type");

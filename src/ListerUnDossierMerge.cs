@@ -42,41 +42,40 @@ namespace ListerUnDossier
 	class html {
 		
 		/// <summary>
-		/// Static fields are set once, on first use of the class, from MainForm state at that
-		/// moment; a second listing in the same process reuses buildHTML, the counters and these
-		/// paths without resetting them.
+		/// The language, paths and flags below are read from MainForm state each time they are
+		/// used; writeHTML empties buildHTML and the counters before each listing.
 		/// </summary>
-		static Hashtable lang = MainForm.lang;
+		static Hashtable lang => MainForm.lang;
 		static StringBuilder buildHTML = new StringBuilder();
 		
-		static string htmlLang = Settings.Default.language == 1 ? "fr" : "en" ;
+		static string htmlLang => Settings.Default.language == 1 ? "fr" : "en" ;
 		/// <summary>
 		/// Drops a trailing .htm or .html, so "C:\out\list.html" becomes "C:\out\list", which is
 		/// the base for the "_files" folder and the archive name.
 		/// </summary>
-		static string listPathName = Regex.Replace(MainForm.pathFileOut, @"\.(?:htm|html)$", "");
+		static string listPathName => Regex.Replace(MainForm.pathFileOut, @"\.(?:htm|html)$", "");
 		
-		static string hiddenPath = listPathName + "_files";
+		static string hiddenPath => listPathName + "_files";
 		
 		static string webSourceOnLine = "http://resources.example/LUD/" + MainForm.version;
 		/// <summary>
 		/// Local mode uses a relative folder name, so the page keeps working when it is moved
 		/// together with its "_files" folder. For "C:\out\list.html" this gives "list_files".
 		/// </summary>
-		static string webSource = MainForm.set.sourceOnline ? webSourceOnLine : hiddenPath.Substring(hiddenPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+		static string webSource => MainForm.set.sourceOnline ? webSourceOnLine : hiddenPath.Substring(hiddenPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 		
 		/// <summary>
 		/// More than one chosen folder switches to the multi-root layout, where each root gets its
 		/// own collapsible entry.
 		/// </summary>
-		static bool multiSelect = MainForm.checkList.Count() == 1 ? false : true ;
-		static bool dirOnly = MainForm.set.dir && !MainForm.set.files ? true : false ;
-		static bool filesOnly = !MainForm.set.dir && MainForm.set.files ? true : false ;
+		static bool multiSelect => MainForm.checkList.Count() == 1 ? false : true ;
+		static bool dirOnly => MainForm.set.dir && !MainForm.set.files ? true : false ;
+		static bool filesOnly => !MainForm.set.dir && MainForm.set.files ? true : false ;
 		/// <summary>
 		/// Folders can be expanded or collapsed only when subfolders are listed and the list is not
 		/// files-only; otherwise plain list items without ids are written.
 		/// </summary>
-		static bool deployment = !filesOnly && MainForm.set.subDir && !(dirOnly && !MainForm.set.subDir) ? true : false ;
+		static bool deployment => !filesOnly && MainForm.set.subDir && !(dirOnly && !MainForm.set.subDir) ? true : false ;
 			
 		static int nbDir = 0;
 		static int nbFiles = 0;
@@ -123,8 +122,8 @@ namespace ListerUnDossier
                         <div id=""stat"">
                             <div id=""dirName"">" + dirDispInfoPath + @"</div>
                             <div id=""dirImg"">" + (MainForm.set.filesSize && !MainForm.set.dir ? methods.fileSize(sizeTotal).Split(' ')[0] + "<br />" + methods.fileSize(sizeTotal).Split(' ')[1] : "") + @"</div>
-                            <span id=""nbDir"">" + nbDir + @" " + (nbDir >= 1 ? lang["listNbFolders"] : lang["listNbFolder"]) + @"</span>
-                            <span id=""nbFiles"">" + nbFiles + @" " + (nbFiles >= 1 ? lang["listNbFiles"] : lang["listNbFile"]) + @"</span>
+                            <span id=""nbDir"">" + nbDir + @" " + (nbDir > 1 ? lang["listNbFolders"] : lang["listNbFolder"]) + @"</span>
+                            <span id=""nbFiles"">" + nbFiles + @" " + (nbFiles > 1 ? lang["listNbFiles"] : lang["listNbFile"]) + @"</span>
                         </div>
                     </div>";
 					
@@ -321,6 +320,9 @@ namespace ListerUnDossier
 		
 		public static void writeHTML() {
 			
+			buildHTML.Clear();
+			nbDir = nbFiles = 0;
+			sizeTotal = 0;
 			htmlList(MainForm.checkList);
 
 			// The header is prepended only after htmlList has run, because htmlStart reads nbDir,
@@ -342,7 +344,7 @@ namespace ListerUnDossier
 				
 				string listFileName = listPathName.Substring(listPathName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 				string htmlOutFileName = MainForm.pathFileOut.Substring(MainForm.pathFileOut.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-				string regexReplace = Regex.Replace(MainForm.pathFileOut, Regex.Escape(htmlOutFileName), "");
+				string regexReplace = Regex.Replace(MainForm.pathFileOut, Regex.Escape(htmlOutFileName) + "$", "");
 				
 				methods.createZip(listFileName, htmlOutFileName, regexReplace, buildHTML.ToString());
 				

@@ -13,12 +13,12 @@ namespace ListerUnDossier
 {
     /// <summary>
     /// Builds the plain-text tree listing in a static buffer and writes it to a file or an archive.
-    /// All state is static and is never reset here, so a second run in the same process appends to
-    /// the earlier text and counts.
+    /// The flags are read from MainForm state each time they are used; writeHTML empties the buffer
+    /// and the counts before each listing.
     /// </summary>
     class TextListWriter
     {
-        private static Hashtable lang = MainForm.lang;
+        private static Hashtable lang => MainForm.lang;
         private static StringBuilder buildTXT = new StringBuilder();
 
             // Condition list :
@@ -26,13 +26,13 @@ namespace ListerUnDossier
             // dirOnly = n'affiche que les dossiers
             // filesOnly = n'affiche que les fichiers
             // deployment = si déploiement nécessaire ou non
-            private static bool multiSelect = (MainForm.checkList.Count() == 1 ? false : true);
-            private static bool dirOnly = (MainForm.set.dir && !MainForm.set.files ? true : false);
-            private static bool filesOnly = (!MainForm.set.dir && MainForm.set.files ? true : false);
+            private static bool multiSelect => (MainForm.checkList.Count() == 1 ? false : true);
+            private static bool dirOnly => (MainForm.set.dir && !MainForm.set.files ? true : false);
+            private static bool filesOnly => (!MainForm.set.dir && MainForm.set.files ? true : false);
             /// <summary>
             /// Only meaningful when subfolders are listed and the listing is not files-only.
             /// </summary>
-            private static bool deployment = (filesOnly || (!MainForm.set.subDir || (dirOnly && !MainForm.set.subDir)) ? false : true);
+            private static bool deployment => (filesOnly || (!MainForm.set.subDir || (dirOnly && !MainForm.set.subDir)) ? false : true);
 
             // Variables iration
             private static int nbDir = 0;
@@ -301,6 +301,9 @@ namespace ListerUnDossier
         /// </summary>
         public static void writeHTML()
         {
+            buildTXT.Clear();
+            nbDir = nbFiles = 0;
+            sizeTotal = 0;
             txtList(MainForm.checkList);
 
             // txt Start
@@ -314,9 +317,9 @@ namespace ListerUnDossier
 
                 string fileOut = localFile.Substring(localFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 string txtName = MainForm.pathFileOut.Substring(MainForm.pathFileOut.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-                // Removes the file name from the full path to leave its folder, e.g. "C:\\out\\".
-                // This replaces every occurrence of the name, not only the last one.
-                string pathName = Regex.Replace(MainForm.pathFileOut, Regex.Escape(txtName), "");
+                // Removes the file name from the end of the full path to leave its folder, e.g.
+                // "C:\\out\\".
+                string pathName = Regex.Replace(MainForm.pathFileOut, Regex.Escape(txtName) + "$", "");
                 
                 methods.createZip(fileOut, txtName, pathName, buildTXT.ToString());
             }

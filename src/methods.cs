@@ -194,14 +194,15 @@ namespace ListerUnDossier
             int i = 0;
             if (filesDir)
             {
-               foreach(string path in list)
+               // A copy is walked so that removing from the list does not break the loop; i follows
+               // the entry's index in the list as it shrinks.
+               foreach(string path in list.ToList())
                 {
                     var _sourceDirectory = new DirectoryInfo(path);
-                    // This is an exact equality, so it matches only items whose sole attribute is
-                    // Hidden, unlike the bitwise tests in filesDirList.
-                    if (_sourceDirectory.Attributes == FileAttributes.Hidden)
+                    if ((_sourceDirectory.Attributes & FileAttributes.Hidden) != 0)
                     {
                         list.RemoveAt(i);
+                        i--;
                     }
                     i++;
                 } 

@@ -103,6 +103,10 @@ namespace ListerUnDossier
             {
                 components.Dispose();
             }
+            if (disposing && (timer != null))
+            {
+                timer.Dispose();
+            }
             base.Dispose(disposing);
         }
         

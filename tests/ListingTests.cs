@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Ionic.Zip;
 using Xunit;
 
@@ -25,7 +26,12 @@ namespace ListerUnDossier.Tests
         // Args: folder, list file, "zip" or "", password
         private static void write()
         {
-            string[] args = Fresh.Args;
+            write(Fresh.Args);
+        }
+
+        private static void write(params string[] args)
+        {
+            MainForm.checkList.Clear();
             MainForm.checkList.Add(args[0]);
             MainForm.pathFileOut = args[1];
             MainForm.set.ext = Path.GetExtension(args[1]).Substring(1);
@@ -70,6 +76,40 @@ namespace ListerUnDossier.Tests
             Assert.Contains("src=\"list_files/javascript.js\"", page);
             foreach (string name in new[] { "style.css", "print.css", "javascript.js", "img/dir.gif", "img/top.gif" })
                 Assert.True(File.Exists(Path.Combine(dir, "list_files", name)), name);
+        }
+
+        // Args: the made tree's root, the folder for the lists
+        private static void writeTwiceInEnglish()
+        {
+            string root = Fresh.Args[0];
+            string dir = Fresh.Args[1];
+            MainForm.lang = methods.langSelect(2);
+            MainForm.set.formatDate = MainForm.lang["fieldFormatDate"].ToString();
+            MainForm.set.filesDate = true;
+            foreach (string ext in new[] { ".txt", ".htm" })
+            {
+                write(root, Path.Combine(dir, "first" + ext), "", "");
+                write(Path.Combine(root, "a"), Path.Combine(dir, "second" + ext), "", "");
+            }
+        }
+
+        [Fact]
+        public void ASecondListInOneRunHoldsOnlyItsOwnFolderWithEnglishDates()
+        {
+            Fresh.Run(writeTwiceInEnglish, root, dir);
+
+            string text = File.ReadAllText(Path.Combine(dir, "second.txt"));
+            Assert.Single(Regex.Matches(text, "Directorie"));
+            Assert.Contains("# Directorie : a\r\n# 3 octets\r\n# 1 folder\r\n# 2 files\r\n", text);
+            Assert.DoesNotContain("top.txt", text);
+            Assert.Matches(@"\|----a1\.txt - 0 octet - The \d\d/\d\d/\d{4} at \d\dh\d\d", text);
+
+            string page = File.ReadAllText(Path.Combine(dir, "second.htm"));
+            Assert.Single(Regex.Matches(page, "<!DOCTYPE"));
+            Assert.Contains("<span id=\"nbFiles\">2 ", page);
+            Assert.DoesNotContain("top.txt", page);
+            Assert.Contains("href=\"second_files/style.css\"", page);
+            Assert.True(File.Exists(Path.Combine(dir, "second_files", "style.css")));
         }
 
         [Fact]

@@ -61,6 +61,16 @@ namespace ListerUnDossier.Tests
         }
 
         [Fact]
+        public void FilesDirHiddenDropsEveryHiddenFolder()
+        {
+            foreach (string name in new[] { ".x", ".y", "z" })
+                Directory.CreateDirectory(Path.Combine(dir, name));
+
+            var folders = Directory.GetDirectories(dir).OrderBy(n => n).ToList();
+            Assert.Equal(new[] { "z" }, names(methods.filesDirHidden(folders, true)));
+        }
+
+        [Fact]
         public void OrderBySortsNamesNumericallyThenBySizeAndType()
         {
             var paths = new System.Collections.Generic.List<string> { file("file10.txt", 1), file("file9.zip", 3), file("big.txt", 9) };
