@@ -9,8 +9,8 @@ namespace ListerUnDossier.Tests
 {
     /// <summary>
     /// MainForm's state is static, and the program writes one list and ends: each run here gets an
-    /// AppDomain of its own, as a new start of the program would. The job reads its arguments with Fresh.Args and hands back what it sets in
-    /// Fresh.Result.
+    /// AppDomain of its own, as a new start of the program would. The job reads its arguments with
+    /// Fresh.Args and hands back what it sets in Fresh.Result.
     /// </summary>
     static class Fresh
     {
