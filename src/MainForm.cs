@@ -343,7 +343,7 @@ namespace ListerUnDossier
             // Closing the generate window closes this one, which ends the program.
             new Thread(() => {
                 if (set.ext == "txt")
-                    TextListWriter.writeHTML();
+                    TextListWriter.writeTXT();
                 else
                     html.writeHTML();
                 window.Invoke(new MethodInvoker(window.Close));

@@ -13,7 +13,7 @@ namespace ListerUnDossier
 {
     /// <summary>
     /// Builds the plain-text tree listing in a static buffer and writes it to a file or an archive.
-    /// The flags are read from MainForm state each time they are used; writeHTML empties the buffer
+    /// The flags are read from MainForm state each time they are used; writeTXT empties the buffer
     /// and the counts before each listing.
     /// </summary>
     class TextListWriter
@@ -34,7 +34,7 @@ namespace ListerUnDossier
             /// </summary>
             private static bool deployment => (filesOnly || (!MainForm.set.subDir || (dirOnly && !MainForm.set.subDir)) ? false : true);
 
-            // Variables iration
+            // Variables d'itération
             private static int nbDir = 0;
             private static int nbFiles = 0;
             private static long sizeTotal = 0;
@@ -52,7 +52,7 @@ namespace ListerUnDossier
             /// </summary>
             private static string txtStart()
             {
-                string s = lang["softName"] + " " + MainForm.version + " - Programmé par Zenbevan\r\n" +
+                return lang["softName"] + " " + MainForm.version + " - Programmé par Zenbevan\r\n" +
                     lang["listHome2"] + " http://www.folderlist.example\r\n" +
                     "\r\n" +
                     "#############################################\r\n" +
@@ -61,8 +61,6 @@ namespace ListerUnDossier
                     "# " + nbDir + (nbDir > 1 ? " " + lang["listNbFolders"] : " " + lang["listNbFolder"]) + "\r\n" +
                     "# " + nbFiles + (nbFiles > 1 ? " " + lang["listNbFiles"] : " " + lang["listNbFile"]) + "\r\n" +
                     "#############################################\r\n";
-
-                return s;
             }
         #endregion
 
@@ -73,19 +71,19 @@ namespace ListerUnDossier
         /// </summary>
         private static void txtListing(string path, bool firstPath)
         {
-            List<string> dirPath = methods.filesDirList(path, true);
-            List<string> list;
+            List<string> dirList = methods.filesDirList(path, true);
+            List<string> fileList;
 
             // Cas particulier !
             if (MainForm.set.files && MainForm.set.subDir)
             {
                 methods.listFilesOnly.Clear();
                 methods.filesOnlyAll(path);
-                list = methods.listFilesOnly;
+                fileList = methods.listFilesOnly;
             }
             else
             {
-                list = methods.filesDirList(path, false);
+                fileList = methods.filesDirList(path, false);
             }
 
             string sizeDate = "";
@@ -100,7 +98,7 @@ namespace ListerUnDossier
 
             // A folder with neither subfolders nor files is marked empty on the line just written
             // for it.
-            if ((dirPath.Count + list.Count) == 0 && !firstPath)
+            if ((dirList.Count + fileList.Count) == 0 && !firstPath)
             {
                 buildTXT.Append(" - " + lang["listEmpty"] + sizeDate);
             }
@@ -112,13 +110,13 @@ namespace ListerUnDossier
                     // listing.
                     try
                     {
-                        int nb1 = methods.nbFilesDir(path, true);
-                        int nb2 = methods.nbFilesDir(path, false);
+                        int nbDirDir = methods.nbFilesDir(path, true);
+                        int nbFilesDir = methods.nbFilesDir(path, false);
 
-                        if (!MainForm.set.dir && (nb1 + nb2) != 0)
-                            buildTXT.Append(" - " + nb1 + (nb1 > 1 ? " " + lang["listNbFolders"] + ", " : " " + lang["listNbFolder"] + ", ") + nb2 + (nb2 > 1 ? " " + lang["listNbFiles"] : " " + lang["listNbFile"]) + sizeDate);
-                        else if (nb1 != 0)
-                            buildTXT.Append(" - " + nb1 + (nb1 > 1 ? " " + lang["listNbFolders"] : " " + lang["listNbFolder"]) + sizeDate);
+                        if (!MainForm.set.dir && (nbDirDir + nbFilesDir) != 0)
+                            buildTXT.Append(" - " + nbDirDir + (nbDirDir > 1 ? " " + lang["listNbFolders"] + ", " : " " + lang["listNbFolder"] + ", ") + nbFilesDir + (nbFilesDir > 1 ? " " + lang["listNbFiles"] : " " + lang["listNbFile"]) + sizeDate);
+                        else if (nbDirDir != 0)
+                            buildTXT.Append(" - " + nbDirDir + (nbDirDir > 1 ? " " + lang["listNbFolders"] : " " + lang["listNbFolder"]) + sizeDate);
                     }
                     catch (Exception) { }
                 }
@@ -130,12 +128,12 @@ namespace ListerUnDossier
                 if (!MainForm.set.files)
                 {
                     // Dossier
-                    foreach (string d in methods.orderBy(dirPath, true))
+                    foreach (string d in methods.orderBy(dirList, true))
                     {
                         nbDir++;
                         buildTXT.Append("\r\n");
                         string dirName = d.Substring(d.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-                        string dirPath2 = Path.Combine(path, dirName);
+                        string subDirPath = Path.Combine(path, dirName);
 
                         if (indent == 1)
                             buildTXT.Append("|----[" + dirName + "]"); // dossier racine
@@ -147,7 +145,7 @@ namespace ListerUnDossier
                         // only added here in the flat case.
                         if (MainForm.set.dirDate && !MainForm.set.subDir)
                         {
-                            DirectoryInfo dirInfo = new DirectoryInfo(dirPath2);
+                            DirectoryInfo dirInfo = new DirectoryInfo(subDirPath);
                             DateTime dateCreation = dirInfo.CreationTime;
                             buildTXT.Append(" - " + String.Format("{0:" + MainForm.set.formatDate + "}", dateCreation));
                         }
@@ -157,7 +155,7 @@ namespace ListerUnDossier
                             // The depth must be restored after each call so sibling lines keep the
                             // same indentation.
                             indent++;
-                            txtListing(dirPath2, false); // iteration
+                            txtListing(subDirPath, false); // iteration
                             indent--;
                         }
                     }
@@ -165,7 +163,7 @@ namespace ListerUnDossier
 
                 if (!MainForm.set.dir)
                 {
-                    foreach (string l in methods.orderBy(list, false))
+                    foreach (string l in methods.orderBy(fileList, false))
                     {
                         string fileName = l.Substring(l.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
@@ -234,26 +232,26 @@ namespace ListerUnDossier
             int pathTotal = path.Count();
             int currentPath = 0; 
 
-            foreach (string list in methods.orderBy(path, true))
+            foreach (string dirPath in methods.orderBy(path, true))
             {
                 buildTXT.Append("\r\n");
 
                 if (pathTotal == 1)
                 {
                     // Dossier racine
-                    txtListing(list, true);
+                    txtListing(dirPath, true);
                 }
                 else
                 {
-                    List<string> listDirInit = methods.filesDirList(list, true);
-                    List<string> listFileInit = methods.filesDirList(list, false);
+                    List<string> listDirInit = methods.filesDirList(dirPath, true);
+                    List<string> listFileInit = methods.filesDirList(dirPath, false);
 
                         // Date creation dossier
                     string sizeDate = "";
                     string sizeDate2 = "";
                     if (MainForm.set.dirDate)
                     {
-                        DirectoryInfo dirInfo = new DirectoryInfo(list);
+                        DirectoryInfo dirInfo = new DirectoryInfo(dirPath);
                         DateTime dateCreation = dirInfo.CreationTime;
                         sizeDate = " - " + String.Format("{0:" + MainForm.set.formatDate + "}", dateCreation);
                         sizeDate2 = " - " + String.Format("{0:" + MainForm.set.formatDate + "}", dateCreation);
@@ -262,7 +260,7 @@ namespace ListerUnDossier
                     // Dossier
                     nbDir++;
                     currentPath++;
-                    buildTXT.Append("|----[" + methods.dirName(list) + "]");
+                    buildTXT.Append("|----[" + methods.dirName(dirPath) + "]");
 
                     // Vide ?
                     if ((listDirInit.Count + listFileInit.Count) == 0) buildTXT.Append(" - " + lang["listEmpty"]); // vide
@@ -272,13 +270,13 @@ namespace ListerUnDossier
                     {
                         try
                         {
-                            int nb1 = methods.nbFilesDir(list, true);
-                            int nb2 = methods.nbFilesDir(list, false);
+                            int nbDirDir = methods.nbFilesDir(dirPath, true);
+                            int nbFilesDir = methods.nbFilesDir(dirPath, false);
 
-                            if (!MainForm.set.dir && (nb1 + nb2) != 0)
-                                buildTXT.Append(" - " + nb1 + (nb1 > 1 ? " " + lang["listNbFolders"] + ", " : " " + lang["listNbFolder"] + ", ") + nb2 + (nb2 > 1 ? " " + lang["listNbFiles"] : " " + lang["listNbFile"]) + sizeDate);
-                            else if (nb1 != 0)
-                                buildTXT.Append(" - " + nb1 + (nb1 > 1 ? " " + lang["listNbFolders"] : " " + lang["listNbFolder"]) + sizeDate);
+                            if (!MainForm.set.dir && (nbDirDir + nbFilesDir) != 0)
+                                buildTXT.Append(" - " + nbDirDir + (nbDirDir > 1 ? " " + lang["listNbFolders"] + ", " : " " + lang["listNbFolder"] + ", ") + nbFilesDir + (nbFilesDir > 1 ? " " + lang["listNbFiles"] : " " + lang["listNbFile"]) + sizeDate);
+                            else if (nbDirDir != 0)
+                                buildTXT.Append(" - " + nbDirDir + (nbDirDir > 1 ? " " + lang["listNbFolders"] : " " + lang["listNbFolder"]) + sizeDate);
                         }
                         catch (Exception) { }
                     }
@@ -289,7 +287,7 @@ namespace ListerUnDossier
                     indent++;
                     // firstPath is passed as true so the nested call does not write a second
                     // summary for the same root.
-                    txtListing(list, true);
+                    txtListing(dirPath, true);
                     indent--;
                 }
             }
@@ -299,7 +297,7 @@ namespace ListerUnDossier
         /// Builds the listing, puts the header in front, then writes either an archive or a UTF-8
         /// text file, overwriting any existing one.
         /// </summary>
-        public static void writeHTML()
+        public static void writeTXT()
         {
             buildTXT.Clear();
             nbDir = nbFiles = 0;

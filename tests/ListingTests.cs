@@ -39,7 +39,7 @@ namespace ListerUnDossier.Tests
             MainForm.set.zipList = args[2] == "zip";
             MainForm.zipPass = args[3];
             if (MainForm.set.ext == "txt")
-                TextListWriter.writeHTML();
+                TextListWriter.writeTXT();
             else
                 html.writeHTML();
         }
