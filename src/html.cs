@@ -129,9 +129,7 @@ namespace ListerUnDossier
 					
 			// Strips every line break together with the indentation that follows it, so the
 			// verbatim template collapses to one line; spaces inside a line are kept.
-			string html2 = Regex.Replace(html, @"\r\n\s*", "");
-			
-			return html2;
+			return Regex.Replace(html, @"\r\n\s*", "");
 		}
 
 		/// <summary>
@@ -143,16 +141,16 @@ namespace ListerUnDossier
 			
 			List<string> dirC = methods.filesDirList(path, true);
 			
-			List<string> fileC2;
+			List<string> fileC;
 			// With files and subfolders both set, all files below path are gathered into one flat
 			// list by methods.filesOnlyAll; the shared list is cleared first so that earlier
 			// results do not leak in.
 			if ( MainForm.set.files && MainForm.set.subDir ) {
 				methods.listFilesOnly.Clear();
 				methods.filesOnlyAll(path);
-				fileC2 = methods.listFilesOnly;
+				fileC = methods.listFilesOnly;
 			} else
-				fileC2 = methods.filesDirList(path, false);
+				fileC = methods.filesDirList(path, false);
 			
 			string collapseDir = "";
 			string collapseDir2 = "";
@@ -165,7 +163,7 @@ namespace ListerUnDossier
 			}
 			// An empty root still falls through to the else branch, so the page gets its normal
 			// structure instead of an "empty" note.
-			if (dirC.Count + fileC2.Count() == 0 && !firstPath)
+			if (dirC.Count + fileC.Count() == 0 && !firstPath)
 				buildHTML.Append(" - <em>" + lang["listEmpty"] + collapseDir + "</em>");
 			else {
 				
@@ -208,7 +206,7 @@ namespace ListerUnDossier
 					}
 				}
 				if ( !MainForm.set.dir ) {
-					foreach ( string fileCOrder in methods.orderBy(fileC2, false) ) {
+					foreach ( string fileCOrder in methods.orderBy(fileC, false) ) {
 
 						string fileCName = fileCOrder.Substring(fileCOrder.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 						// The program's own executable is skipped and is not counted.
@@ -267,7 +265,7 @@ namespace ListerUnDossier
 
 					List<String> dirC = methods.filesDirList(dirPath, true);
 	
-					List<String> fileC2 = methods.filesDirList(dirPath, false);
+					List<String> fileC = methods.filesDirList(dirPath, false);
 					
 					string collapseDir = "";
 					string collapseDir2 = "";
@@ -289,7 +287,7 @@ namespace ListerUnDossier
 					
 					// Unlike the nested case, this "empty" note does not stop the count summary
 					// from being written as well.
-					if ( dirC.Count() + fileC2.Count() == 0 )
+					if ( dirC.Count() + fileC.Count() == 0 )
 						buildHTML.Append(" - <em>" + lang["listEmpty"] + "</em>");
 					
 					if ( MainForm.set.nbElms ) {
@@ -344,15 +342,15 @@ namespace ListerUnDossier
 				
 				string listFileName = listPathName.Substring(listPathName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 				string htmlOutFileName = MainForm.pathFileOut.Substring(MainForm.pathFileOut.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-				string regexReplace = Regex.Replace(MainForm.pathFileOut, Regex.Escape(htmlOutFileName) + "$", "");
+				string pathOut = Regex.Replace(MainForm.pathFileOut, Regex.Escape(htmlOutFileName) + "$", "");
 				
-				methods.createZip(listFileName, htmlOutFileName, regexReplace, buildHTML.ToString());
+				methods.createZip(listFileName, htmlOutFileName, pathOut, buildHTML.ToString());
 				
 			} else {
 				// false overwrites any existing file; the page is UTF-8, matching the charset in
 				// its meta tag.
-				using ( StreamWriter newTask = new StreamWriter(MainForm.pathFileOut, false, Encoding.UTF8)) {
-					newTask.Write(buildHTML);
+				using ( StreamWriter outfile = new StreamWriter(MainForm.pathFileOut, false, Encoding.UTF8)) {
+					outfile.Write(buildHTML);
 				}
 			}
 			
