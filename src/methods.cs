@@ -91,13 +91,13 @@ namespace ListerUnDossier
         
         /**
          * @brief fileSize
-         * method size cconversion
+         * method size conversion
          */
         public static string fileSize(long size)
         {
             // Units step by 1024: 1536 bytes gives "1,5 Ko", 1048576 gives "1 Mo"; 0 gives "0 octet"
             // and 1 gives "1 octet".
-            return (size >= (1024)) ? (size >= (1024 * 1024)) ? (size >= (1024 * 1024 * 1024)) ? (size >= 1099511627776) ? (size >= (long) 1125899906842624) ? convert(size, (long) 1125899906842624, "Po") : convert(size, 1099511627776, "To") : convert(size, 1024 * 1024 * 1024, "Go") : convert(size, (1024 * 1024), "Mo") : convert(size, (1024), "Ko") : (size > 1) ? size + " octets" : size + " octet";
+            return (size >= (1024)) ? (size >= (1024 * 1024)) ? (size >= (1024 * 1024 * 1024)) ? (size >= 1099511627776) ? (size >= 1125899906842624) ? convert(size, 1125899906842624, "Po") : convert(size, 1099511627776, "To") : convert(size, 1024 * 1024 * 1024, "Go") : convert(size, (1024 * 1024), "Mo") : convert(size, (1024), "Ko") : (size > 1) ? size + " octets" : size + " octet";
         }
         
         /**
@@ -107,7 +107,7 @@ namespace ListerUnDossier
         private static string convert(long size, long unitNum, string unitText)
         {
             // Rounded to one decimal place, with banker's rounding (the decimal.Round default).
-            decimal newSize = decimal.Round((decimal) size / (decimal) unitNum, 1);
+            decimal newSize = decimal.Round((decimal) size / unitNum, 1);
             // Under a culture with a comma decimal separator, 2,0 is rounded to 2 so the text
             // reads "2 Mo"; with a dot separator the pattern never matches and ",0" is not
             // dropped.
@@ -170,19 +170,19 @@ namespace ListerUnDossier
          */
         public static string unixTime(string path)
         {
-            DateTime unixTimeStampInTicks;
+            DateTime creationTime;
             try
             {
                 // The key is creation time in seconds since 1970 as text; alphaNum compares its
                 // leading digit run as a number.
-                unixTimeStampInTicks = new FileInfo(path).CreationTime;
+                creationTime = new FileInfo(path).CreationTime;
             }
             catch(Exception)
             {
                 // Unreadable entries sort as time 0.
                 return "0";
             }
-            return (unixTimeStampInTicks - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds.ToString();
+            return (creationTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds.ToString();
         }
         
         /**
@@ -198,8 +198,8 @@ namespace ListerUnDossier
                // the entry's index in the list as it shrinks.
                foreach(string path in list.ToList())
                 {
-                    var _sourceDirectory = new DirectoryInfo(path);
-                    if ((_sourceDirectory.Attributes & FileAttributes.Hidden) != 0)
+                    var dirInfo = new DirectoryInfo(path);
+                    if ((dirInfo.Attributes & FileAttributes.Hidden) != 0)
                     {
                         list.RemoveAt(i);
                         i--;
@@ -278,10 +278,10 @@ namespace ListerUnDossier
             // filter both apply.
             if (!MainForm.set.filesDirHidden && filesDir == false)
             {
-                var files = from file2 in list
-                let info = new FileInfo(file2)
+                var files = from file in list
+                let info = new FileInfo(file)
                 where (info.Attributes & FileAttributes.Hidden) == 0
-                select file2;
+                select file;
                 
                 list = files.ToList();
             }
