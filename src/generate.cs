@@ -19,7 +19,7 @@ namespace ListerUnDossier {
         }
 		
 		// Chargement
-		private void Form1_Load(object sender, EventArgs e) {
+		private void generate_Load(object sender, EventArgs e) {
             textLoad();
         }
 
@@ -47,7 +47,7 @@ namespace ListerUnDossier {
 		#region Code généré par le Concepteur Windows Form
 		/// <summary>
 		/// Méthode requise pour la prise en charge du concepteur - ne modifiez pas
-		/// le contenu de cette méthode avec l\'éditeur de code
+		/// le contenu de cette méthode avec l'éditeur de code
 		/// </summary>
 		private void InitializeComponent(){ 
             label1 = new Label();
@@ -57,7 +57,7 @@ namespace ListerUnDossier {
             // 
             // label1
             // 
-            label1.Font = new Font("Microsoft Sans Serif", 10.2F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
+            label1.Font = new Font("Microsoft Sans Serif", 10.2F, FontStyle.Regular, GraphicsUnit.Point, 0);
             label1.ImageAlign = ContentAlignment.TopLeft;
             label1.Location = new Point(2, 9);
             label1.Name = "label1";
@@ -103,7 +103,7 @@ namespace ListerUnDossier {
             this.ShowIcon = false;
             this.Text = "File generation";
             this.FormClosed += new FormClosedEventHandler(stop);
-            this.Load += new EventHandler(Form1_Load);
+            this.Load += new EventHandler(generate_Load);
             ResumeLayout(false);
         }
 
